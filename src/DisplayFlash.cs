@@ -65,8 +65,7 @@ namespace VisualScanDisplay_1._0
         internal void OneCycle()
         {
             // The record is sent before the flags are reset, so it describes the stimulus just
-            // shown. targetShown is never set true in this class, so unless set elsewhere every
-            // record reports false.
+            // shown.
             responseManager.SendFlashRecord(currentStimulus.XLoc, currentStimulus.YLoc, targetShown, userResponded);
             targetShown = false;
             userResponded = false;
@@ -89,7 +88,7 @@ namespace VisualScanDisplay_1._0
             // to respond to.
             if (rGen.Next(100) < Constants.STIMULUS_PROBABILITY)
             {
-                currentStimulus.Draw(displayCanvas);
+                ShowCurrentStimulus();
             }
         }
         internal void SetStimulusDimension(int newCellDimension)
@@ -115,6 +114,7 @@ namespace VisualScanDisplay_1._0
         }
         public void ShowCurrentStimulus()
         {
+            targetShown = currentStimulus.IsTarget;
             currentStimulus.Draw(displayCanvas);
         }
         /// <summary>

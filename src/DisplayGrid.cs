@@ -155,7 +155,7 @@ namespace VisualScanDisplay_1._0
         {
             // The record sent here describes the previous cycle, so it must come before the flags
             // are reset below. The very first call reports row 0, column 0 with both flags false.
-            responseManager.SendFlashRecord(currentRow, currentColumn, stimulusShown, userResponded);
+            responseManager.SendFlashRecord(currentColumn, currentRow, stimulusShown, userResponded);
 
 
             // Reset before any drawing, so a response during the waits below counts as no stimulus
@@ -169,8 +169,9 @@ namespace VisualScanDisplay_1._0
             // Both sleeps block the calling thread for 1000 ms in total. If that is the UI thread,
             // painting and input wait until the sleeps end.
             System.Threading.Thread.Sleep(DELAY_DURATION);
-
+            ShowFixation();
             System.Threading.Thread.Sleep(FIXATION_DURATION);
+            HideFixation();
 
             // Next(100) returns 0 to 99, so the 90 values below 90 give a 90 percent chance of
             // showing a square.
