@@ -70,10 +70,10 @@ namespace VisualScanDisplay_1._0.Tests
             wander.OneCycle();
             wander.HandleResponse();
             // Centred at 375,275, one step moves it 2 to 4 across and 1 to 3 down or up.
-            int[] fields = File.ReadAllLines(responseFile).Single().Split(',').Take(2).Select(int.Parse).ToArray();
-            Assert.InRange(Math.Abs(fields[0] - 375), 2, 4);
-            Assert.InRange(Math.Abs(fields[1] - 275), 1, 3);
-            Assert.EndsWith(",True", File.ReadAllText(responseFile).Trim());
+            string[] fields = File.ReadAllLines(responseFile).Single().Split(',');
+            Assert.InRange(Math.Abs(int.Parse(fields[0]) - 375), 2, 4);
+            Assert.InRange(Math.Abs(int.Parse(fields[1]) - 275), 1, 3);
+            Assert.Equal("True", fields[2]);
         }
     }
 }
