@@ -33,11 +33,13 @@ namespace VisualScanDisplay_1._0
         {
             List<ResponseRecord> allResponseRecords = new List<ResponseRecord>();
             string currentLine;
-            StreamReader myReader = new StreamReader(fileName);
-            while ((currentLine = myReader.ReadLine())  != null)
+            using (StreamReader myReader = new StreamReader(fileName))
             {
-                ResponseRecord currentRecord = ParseStringToResponseRecord(currentLine);
-                allResponseRecords.Add(currentRecord);
+                while ((currentLine = myReader.ReadLine())  != null)
+                {
+                    ResponseRecord currentRecord = ParseStringToResponseRecord(currentLine);
+                    allResponseRecords.Add(currentRecord);
+                }
             }
             return allResponseRecords;
         }
