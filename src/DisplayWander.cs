@@ -56,13 +56,14 @@ namespace VisualScanDisplay_1._0
             stimulusXVelBase = 2;
             stimulusYVelBase = 1;
             stimulusVariability = 3;
-            // Next(1) always returns 0, so both branches always run; the velocities are still 0
-            // here, so the flip has no effect.
-            if (rGen.Next(1) == 0)
+            // Each base speed is flipped with even odds, so the stimulus starts in a random direction.
+            stimulusXVel = stimulusXVelBase;
+            stimulusYVel = stimulusYVelBase;
+            if (rGen.Next(2) == 0)
             {
                 stimulusXVel *= -1;
             }
-            if (rGen.Next(1) == 0)
+            if (rGen.Next(2) == 0)
             {
                 stimulusYVel *= -1;
             }
@@ -72,7 +73,7 @@ namespace VisualScanDisplay_1._0
             whiteCircleStimulus = new Stimulus(stimulusXLoc, stimulusYLoc, stimulusXVel, stimulusYVel, true, circleStimulusImage, stimulusDiameter, backgroundColour);
             whiteTriangleStimulus = new Stimulus(stimulusXLoc, stimulusYLoc, stimulusXVel, stimulusYVel, false, triangleStimulusImage, stimulusDiameter, backgroundColour);
             currentStimulus = whiteCircleStimulus;
-            // Velocities come only from this call, since the fields passed above are 0.
+            // This call sets the speeds and keeps the directions chosen above.
             ResetCurrentStimululsVelocities();
         }
 
