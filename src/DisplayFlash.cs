@@ -46,9 +46,9 @@ namespace VisualScanDisplay_1._0
             targetShown = false;
             userResponded = false;
             // Both shapes share one start point and zero velocity, so bounds-check Move calls do
-            // not shift them.
-            stimulusXLoc = rGen.Next(displayRect.Width);
-            stimulusYLoc = rGen.Next(displayRect.Height);
+            // not shift them: each place is drawn within the limits that BoundsCheckStimulus sets.
+            stimulusXLoc = rGen.Next(displayRect.Width - stimulusDiameter);
+            stimulusYLoc = rGen.Next(displayRect.Height - 2 * stimulusDiameter);
             whiteCircleStimulus = new Stimulus(stimulusXLoc, stimulusYLoc, 0, 0, true, circleStimulusImage, stimulusDiameter, backgroundColour);
             whiteTriangleStimulus = new Stimulus(stimulusXLoc, stimulusYLoc, 0, 0, false, triangleStimulusImage, stimulusDiameter, backgroundColour);
             targetStimulus = whiteCircleStimulus;
@@ -81,8 +81,8 @@ namespace VisualScanDisplay_1._0
             {
                 currentStimulus = distractorStimulus;
             }
-            currentStimulus.XLoc = rGen.Next(displayRect.Width);
-            currentStimulus.YLoc = rGen.Next(displayRect.Height);
+            currentStimulus.XLoc = rGen.Next(displayRect.Width - currentStimulus.StimulusDimension);
+            currentStimulus.YLoc = rGen.Next(displayRect.Height - 2 * currentStimulus.StimulusDimension);
             BoundsCheckStimulus();
             // At 90 the stimulus is skipped roughly one cycle in ten, giving cycles with nothing
             // to respond to.
