@@ -37,8 +37,7 @@ namespace VisualScanDisplay_1._0
             {
                 while ((currentLine = myReader.ReadLine())  != null)
                 {
-                    ResponseRecord currentRecord = ParseStringToResponseRecord(currentLine);
-                    allResponseRecords.Add(currentRecord);
+                    allResponseRecords.Add(ParseStringToResponseRecord(currentLine));
                 }
             }
             return allResponseRecords;
@@ -85,7 +84,7 @@ namespace VisualScanDisplay_1._0
         StreamWriter SetUpOutputStreamWriter(string fileName, bool proportional) // allow to write either a binary seen/missed file, or a proportional "accuracy" file
         {
             string[] fileNameSplit = fileName.Split('\\');
-            string onlyFileName = fileNameSplit.Last<string>();
+            string onlyFileName = fileNameSplit.Last();
             string onlyFileNameMinusExtension = onlyFileName.Substring(0, onlyFileName.Length - 4);
             if (proportional)
             {
@@ -96,8 +95,7 @@ namespace VisualScanDisplay_1._0
                 onlyFileNameMinusExtension += "_Binary";
             }
             onlyFileNameMinusExtension += ".csv";
-            StreamWriter outputStreamWriter = new StreamWriter(onlyFileNameMinusExtension);
-            return outputStreamWriter;
+            return new StreamWriter(onlyFileNameMinusExtension);
         }
         /// <summary>
         /// A cell is marked 1 if any shown trial there went unanswered; e.g. 3 shown, 2 answered
@@ -209,8 +207,7 @@ namespace VisualScanDisplay_1._0
         /// </summary>
         ResponseRecord ParseStringToResponseRecord(string currentRecord)
         {
-            string[] splitRecord = new string[4];
-            splitRecord = currentRecord.Split(',');
+            string[] splitRecord = currentRecord.Split(',');
             int x = Convert.ToInt16(splitRecord[0]);
             int y = Convert.ToInt16(splitRecord[1]);
             bool isShown = Convert.ToBoolean(splitRecord[2]);
